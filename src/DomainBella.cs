@@ -2,7 +2,7 @@ using System.Linq;
 using Adapters;
 using Bella.Runtime.CoreModel;
 using Bella.Runtime.Scheduler;
-using DomainBellaNS.API.ExternalService.proxy;
+using static DomainBellaNS.API.ExternalService.proxy;
 using Bella.Runtime.Common.Utils;
 
 namespace DomainBellaNS
