@@ -177,14 +177,7 @@ namespace Bella.Runtime.CoreModel
 
 		protected override object ValueToRaw(T value) => value?.ToRaw();
 
-		protected override T ValueFromRaw(object raw)
-		{
-			if (raw == null)
-				return null;
-			T value = new T();
-			value.FillFromRaw((IRawObject)raw);
-			return value;
-		}
+		protected override T ValueFromRaw(object raw) => FromRaw<T>((IRawObject)raw);
 
 		protected override T DeepCopyValue(T value, IDeepCopyContext context) => (T)value?.DeepCopy(context);
 	}

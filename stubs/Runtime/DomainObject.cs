@@ -140,13 +140,19 @@ namespace Bella.Domain.Object
 
 		protected void GetField<T>(IRawObject raw, string name, out Ref<T> value) where T : DomainObject, new()
 		{
-			value = null;
-			if (raw.TryGetValue(name, out object stored) && stored is IRawObject storedRaw)
-			{
-				T obj = new T();
-				obj.FillFromRaw(storedRaw);
-				value = new Ref<T>(obj);
-			}
+			value = raw.TryGetValue(name, out object stored) && stored is IRawObject storedRaw ? new Ref<T>(FromRaw<T>(storedRaw)) : null;
+		}
+
+		/// <summary>
+		/// A new T filled from its raw form; no raw form gives null.
+		/// </summary>
+		internal static T FromRaw<T>(IRawObject raw) where T : DomainObject, new()
+		{
+			if (raw == null)
+				return null;
+			T obj = new T();
+			obj.FillFromRaw(raw);
+			return obj;
 		}
 	}
 
