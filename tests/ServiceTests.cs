@@ -29,7 +29,10 @@ namespace Tests
 			Environment.SetEnvironmentVariable("ExternalService", externalUrl + "/ExternalService.svc");
 			Start(Assembly.Load("ExternalService"), externalUrl, "/ExternalService.svc");
 			Start(typeof(InvoiceAPI_Impl).Assembly, ServiceUrl, "/metrics");
+			_invoiceAPI = new ChannelFactory<InvoiceAPI>(new BasicHttpBinding(), new EndpointAddress(ServiceUrl + "/InvoiceAPI.svc"));
 		}
+
+		private readonly ChannelFactory<InvoiceAPI> _invoiceAPI;
 
 		private static int FreePort()
 		{
@@ -58,11 +61,7 @@ namespace Tests
 			}
 		}
 
-		public Invoice Invoice(int serviceAccountId)
-		{
-			ChannelFactory<InvoiceAPI> factory = new ChannelFactory<InvoiceAPI>(new BasicHttpBinding(), new EndpointAddress(ServiceUrl + "/InvoiceAPI.svc"));
-			return factory.CreateChannel().Invoice(new GenerateInvoiceRequest { serviceAccountId = serviceAccountId });
-		}
+		public Invoice Invoice(int serviceAccountId) => _invoiceAPI.CreateChannel().Invoice(new GenerateInvoiceRequest { serviceAccountId = serviceAccountId });
 	}
 
 	public class ServiceTests : IClassFixture<Programs>
