@@ -38,6 +38,7 @@ public partial class DomainBella : Domain
 		{
 			// Every read of Objects restarts the timer, so the persistent root stays loaded while
 			// it keeps being used.
+			_timer.Stop();
 			_timer.Start();
 
 			return _objects;

@@ -57,12 +57,12 @@ public partial class DomainBella
     // Amounts are doubles, so the total can carry binary rounding; lines of 0.1 and 0.2 sum to
     // 0.30000000000000004.
     _Invoice.amount = invoice_items.Sum(_t_ => _t_.amount);
-    // Min and Max on an empty sequence of DateTime throw InvalidOperationException, so an account
-    // whose price call returns no bundles fails here rather than getting an empty invoice.
-    _Invoice.startDate = invoice_items.Min(_t_ => _t_.startDate);
+    // An account whose price call returns no bundles gets an empty invoice, its period left at the
+    // default DateTime.
+    _Invoice.startDate = invoice_items.Select(_t_ => _t_.startDate).DefaultIfEmpty().Min();
     // The period spans the earliest start and latest end over all lines; lines running 1 to 10 and
     // 5 to 20 give a period from 1 to 20.
-    _Invoice.endDate = invoice_items.Max(_t_ => _t_.endDate);
+    _Invoice.endDate = invoice_items.Select(_t_ => _t_.endDate).DefaultIfEmpty().Max();
     _Invoice.items = invoice_items.ToDomainCollection<DomainRefCollection<InvoiceItem>, InvoiceItem>(_s_ => new DomainRefCollection<InvoiceItem>(_s_));
   }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using Bella.Runtime.CoreModel;
 using DomainBellaNS;
 using DomainError = DomainBellaNS.API.DomainError;
@@ -68,6 +69,11 @@ namespace Tests
 
 		private class ProbeDomain : DomainBella
 		{
+			public ProbeDomain()
+			{
+				_timer.Interval = 1500;
+			}
+
 			public bool TimerRunning => _timer.Enabled;
 		}
 
@@ -79,7 +85,16 @@ namespace Tests
 			Assert.NotNull(domain.Objects);
 			Assert.True(domain.TimerRunning);
 
-			domain.TimerHandler(null, null);
+			// A read before the interval ends starts it again, so the root stays loaded.
+			Thread.Sleep(900);
+			Assert.NotNull(domain.Objects);
+			Thread.Sleep(900);
+			Assert.Empty(domain.Store);
+
+			for (int waited = 0; domain.Store.IsEmpty && waited < 5000; waited += 100)
+			{
+				Thread.Sleep(100);
+			}
 			Assert.False(domain.TimerRunning);
 			Assert.Equal(new[] { "PersistentObjects" }, domain.Store.Keys);
 

@@ -61,7 +61,7 @@ namespace Tests
 			}
 		}
 
-		public Invoice Invoice(int serviceAccountId) => _invoiceAPI.CreateChannel().Invoice(new GenerateInvoiceRequest { serviceAccountId = serviceAccountId });
+		public Invoice Invoice(int? serviceAccountId) => _invoiceAPI.CreateChannel().Invoice(serviceAccountId == null ? null : new GenerateInvoiceRequest { serviceAccountId = serviceAccountId.Value });
 	}
 
 	public class ServiceTests : IClassFixture<Programs>
@@ -82,14 +82,18 @@ namespace Tests
 			Assert.Equal("1001", invoice.name);
 			Assert.Equal(65.75, invoice.amount);
 			Assert.Equal((new DateTime(2026, 10, 15), new DateTime(2026, 12, 9)), (invoice.startDate, invoice.endDate));
+
+			Invoice empty = _programs.Invoice(1003);
+			Assert.Empty(empty.items);
+			Assert.Equal((0.0, default(DateTime), default(DateTime)), (empty.amount, empty.startDate, empty.endDate));
 		}
 
 		[Fact]
-		public void AccountWithNoBundlesComesBackAsDomainFault()
+		public void MissingRequestComesBackAsDomainFault()
 		{
-			FaultException<DomainFault> fault = Assert.Throws<FaultException<DomainFault>>(() => _programs.Invoice(1003));
+			FaultException<DomainFault> fault = Assert.Throws<FaultException<DomainFault>>(() => _programs.Invoice(null));
 
-			Assert.Equal((DomainError.DomainError, "Sequence contains no elements"), (fault.Detail.Code, fault.Detail.Message));
+			Assert.Equal((DomainError.DomainError, "Object reference not set to an instance of an object."), (fault.Detail.Code, fault.Detail.Message));
 			Assert.Empty(Domain.Instance.OpenTransactions);
 		}
 
