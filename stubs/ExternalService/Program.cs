@@ -48,7 +48,7 @@ public class ExternalServiceStub : ExternalService
 		return Bundles(account?.activeBundles).Select(b => new ActiveBundle { id = b.bundleId, name = b.name }).ToArray();
 	}
 
-	public BundleWithPrice[] ExternalCall2(string url, int[] body) => Bundles(body).ToArray();
+	public BundleWithPrice[] ExternalCall2(string url, int[] body) => Bundles(body);
 
 	private BundleWithPrice[] Bundles(int[] ids) => (ids ?? new int[0]).Select(id => _accounts.bundles.FirstOrDefault(b => b.bundleId == id)).Where(b => b != null).ToArray();
 }
