@@ -53,14 +53,14 @@ namespace DomainBellaNS
 		/// Each entry pairs a type with an index, a database type id and a database name; ids run
 		/// from 0 to 11 without gaps, and the root objects take the two highest indexes.
 		/// </summary>
-		public static DomainType[] Types = { DBSchema.DomainType.SetIndex(3).SetDbTypeId(0).SetDbName("DBSchema"),
-Invoice.DomainType.SetIndex(12).SetDbTypeId(1).SetDbName("Invoice"),
-BundleWithPrice.DomainType.SetIndex(13).SetDbTypeId(2).SetDbName("BundleWithPrice"),
-ActiveBundle.DomainType.SetIndex(14).SetDbTypeId(3).SetDbName("ActiveBundle"),
-GenerateInvoiceRequest.DomainType.SetIndex(15).SetDbTypeId(4).SetDbName("GenerateInvoiceRequest"),
-InvoiceItem.DomainType.SetIndex(16).SetDbTypeId(5).SetDbName("InvoiceItem"),
-PersistentObjects.DomainType.SetIndex(2147483647).SetDbTypeId(6).SetDbName("PersistentObjects"),
-SharedObjects.DomainType.SetIndex(2147483646).SetDbTypeId(7).SetDbName("SharedObjects"),
+		public static DomainType[] Types = { DBSchema.DomainType.SetIndex(3).SetDbTypeId(DBSchema_).SetDbName("DBSchema"),
+Invoice.DomainType.SetIndex(12).SetDbTypeId(Invoice_).SetDbName("Invoice"),
+BundleWithPrice.DomainType.SetIndex(13).SetDbTypeId(BundleWithPrice_).SetDbName("BundleWithPrice"),
+ActiveBundle.DomainType.SetIndex(14).SetDbTypeId(ActiveBundle_).SetDbName("ActiveBundle"),
+GenerateInvoiceRequest.DomainType.SetIndex(15).SetDbTypeId(GenerateInvoiceRequest_).SetDbName("GenerateInvoiceRequest"),
+InvoiceItem.DomainType.SetIndex(16).SetDbTypeId(InvoiceItem_).SetDbName("InvoiceItem"),
+PersistentObjects.DomainType.SetIndex(int.MaxValue).SetDbTypeId(6).SetDbName("PersistentObjects"),
+SharedObjects.DomainType.SetIndex(int.MaxValue - 1).SetDbTypeId(7).SetDbName("SharedObjects"),
 DomainRefCollection<InvoiceItem>.DomainType.SetIndex(11).SetDbTypeId(8).SetDbName("Collection@InvoiceItem"),
 DomainRefCollection<ActiveBundle>.DomainType.SetIndex(17).SetDbTypeId(9).SetDbName("Collection@ActiveBundle"),
 DomainRefCollection<BundleWithPrice>.DomainType.SetIndex(18).SetDbTypeId(10).SetDbName("Collection@BundleWithPrice"),
