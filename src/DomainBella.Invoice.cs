@@ -21,30 +21,24 @@ public partial class DomainBella
     DomainValueCollection<int> active_bundle_ids = new DomainValueCollection<int>();
     DomainRefCollection<InvoiceItem> invoice_items = new DomainRefCollection<InvoiceItem>();
     InvoiceItem invoice_item;
-    ActiveBundle active_bundle;
-    BundleWithPrice bundle_with_price;
     string url = "";
     // Get Bundle active
     url = "https:\\\\billing.example\\api\\ServiceAccount\\getActiveBundlesForServiceAccount\\" + _GenerateInvoiceRequest.serviceAccountId.ToString();
-    var response1 = ExternalService.ExternalCall1(url);
     // Each response is copied into a domain collection before it is iterated.
-    active_bundles = response1.ToDomainCollection<DomainRefCollection<ActiveBundle>, ActiveBundle>(_s_ => new DomainRefCollection<ActiveBundle>(_s_));
-    foreach (ActiveBundle _s_ in active_bundles)
+    active_bundles = ExternalService.ExternalCall1(url).ToDomainCollection<DomainRefCollection<ActiveBundle>, ActiveBundle>(source => new DomainRefCollection<ActiveBundle>(source));
+    foreach (ActiveBundle active_bundle in active_bundles)
     {
-      active_bundle = _s_;
       // Only the ids are sent to the price call; the rest of each active bundle is not used later
       // in this method.
       active_bundle_ids.Add(active_bundle.id);
     }
     url = "https:\\\\billing.example\\api\\ServiceAccount\\getBundlesWithPrices";
     // Get Bundle with prices
-    var response2 = ExternalService.ExternalCall2(url, active_bundle_ids);
-    bundle_with_prices = response2.ToDomainCollection<DomainRefCollection<BundleWithPrice>, BundleWithPrice>(_s_ => new DomainRefCollection<BundleWithPrice>(_s_));
+    bundle_with_prices = ExternalService.ExternalCall2(url, active_bundle_ids).ToDomainCollection<DomainRefCollection<BundleWithPrice>, BundleWithPrice>(source => new DomainRefCollection<BundleWithPrice>(source));
     // One invoice line is made per priced bundle returned, so the line count follows the price
     // response, not the active bundle list.
-    foreach (BundleWithPrice _s_ in bundle_with_prices)
+    foreach (BundleWithPrice bundle_with_price in bundle_with_prices)
     {
-      bundle_with_price = _s_;
       invoice_item = new InvoiceItem();
       invoice_item.amount = bundle_with_price.amount;
       invoice_item.name = bundle_with_price.name;
@@ -56,14 +50,14 @@ public partial class DomainBella
     _Invoice.name = _GenerateInvoiceRequest.serviceAccountId.ToString();
     // Amounts are doubles, so the total can carry binary rounding; lines of 0.1 and 0.2 sum to
     // 0.30000000000000004.
-    _Invoice.amount = invoice_items.Sum(_t_ => _t_.amount);
+    _Invoice.amount = invoice_items.Sum(item => item.amount);
     // An account whose price call returns no bundles gets an empty invoice, its period left at the
     // default DateTime.
-    _Invoice.startDate = invoice_items.Select(_t_ => _t_.startDate).DefaultIfEmpty().Min();
+    _Invoice.startDate = invoice_items.Select(item => item.startDate).DefaultIfEmpty().Min();
     // The period spans the earliest start and latest end over all lines; lines running 1 to 10 and
     // 5 to 20 give a period from 1 to 20.
-    _Invoice.endDate = invoice_items.Select(_t_ => _t_.endDate).DefaultIfEmpty().Max();
-    _Invoice.items = invoice_items.ToDomainCollection<DomainRefCollection<InvoiceItem>, InvoiceItem>(_s_ => new DomainRefCollection<InvoiceItem>(_s_));
+    _Invoice.endDate = invoice_items.Select(item => item.endDate).DefaultIfEmpty().Max();
+    _Invoice.items = invoice_items.ToDomainCollection<DomainRefCollection<InvoiceItem>, InvoiceItem>(source => new DomainRefCollection<InvoiceItem>(source));
   }
 }
 }

@@ -62,7 +62,7 @@ public partial class DomainBella : Domain
 		_scheduleManager = new ScheduleManager(this, new MemoryScheduleStore(schedule));
 
 		// When the timer elapses the handler unloads the persistent root.
-		_timer.Elapsed += new ElapsedEventHandler(TimerHandler);
+		_timer.Elapsed += TimerHandler;
 	}
 
 	public void ArchivingRun()

@@ -54,13 +54,11 @@ namespace DomainBellaNS
 			base.CopyTo(copy_);
 			// This type has no fields of its own, so after the base copy there is nothing more to
 			// copy.
-			PersistentObjects __copy__ = (PersistentObjects)copy_;
 		}
 
 		protected override void DeepCopyTo(DomainObject copy_, IDeepCopyContext context)
 		{
 			base.DeepCopyTo(copy_, context);
-			PersistentObjects __copy__ = (PersistentObjects)copy_;
 		}
 
 		protected override IRawObject ToRawImpl(IRawObject raw, IDomainObject savedValue)
@@ -112,13 +110,11 @@ namespace DomainBellaNS
 		protected override void CopyTo(DomainObject copy_)
 		{
 			base.CopyTo(copy_);
-			SharedObjects __copy__ = (SharedObjects)copy_;
 		}
 
 		protected override void DeepCopyTo(DomainObject copy_, IDeepCopyContext context)
 		{
 			base.DeepCopyTo(copy_, context);
-			SharedObjects __copy__ = (SharedObjects)copy_;
 		}
 
 		protected override IRawObject ToRawImpl(IRawObject raw, IDomainObject savedValue)

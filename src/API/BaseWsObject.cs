@@ -12,7 +12,6 @@ namespace DomainBellaNS.API
     /// Subclasses call this first and then append their own fields.
     /// </summary>
     protected virtual void FillBody(StringBuilder builder) {
-      builder.Append("");
     }
   }
 }

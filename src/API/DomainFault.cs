@@ -13,7 +13,7 @@ namespace DomainBellaNS.API
     [DataMember()] public DomainError Code;
     [DataMember()] public string Message;
     public DomainFault(DomainError code, string message) { Code = code; Message = message; }
-    public DomainFault(Bella.Runtime.CoreModel.DomainException ex) { Code = (DomainError)((DomainException)ex).Code; Message = ((Exception)ex).Message; }
+    public DomainFault(DomainException ex) { Code = (DomainError)ex.Code; Message = ex.Message; }
     /// <summary>
     /// Code comes from a DomainException, or Code and Message both come from the detail of a
     /// FaultException&lt;DomainFault&gt;; any other exception gets the generic DomainError code and

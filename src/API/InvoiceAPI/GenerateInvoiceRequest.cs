@@ -78,7 +78,7 @@ namespace DomainBellaNS.API.InvoiceAPI
     /// empty sequence here.
     /// </summary>
     public static DomainRefCollection<DomainBellaNS.GenerateInvoiceRequest> ToDomainObject(this IEnumerable<GenerateInvoiceRequest> source) {
-      return new DomainRefCollection<DomainBellaNS.GenerateInvoiceRequest>(source == null ? null : System.Linq.Enumerable.Select(source, o => o.ToDomainObject()));
+      return new DomainRefCollection<DomainBellaNS.GenerateInvoiceRequest>(source == null ? null : source.Select(o => o.ToDomainObject()));
     }
   }
 }

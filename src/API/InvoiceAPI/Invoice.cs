@@ -81,7 +81,7 @@ namespace DomainBellaNS.API.InvoiceAPI
     }
     public static DomainRefCollection<DomainBellaNS.Invoice> ToDomainObject(this IEnumerable<Invoice> source) {
       // A null source is passed on as null to the collection constructor.
-      return new DomainRefCollection<DomainBellaNS.Invoice>(source == null ? null : System.Linq.Enumerable.Select(source, o => o.ToDomainObject()));
+      return new DomainRefCollection<DomainBellaNS.Invoice>(source == null ? null : source.Select(o => o.ToDomainObject()));
     }
   }
 }
