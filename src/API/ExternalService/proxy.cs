@@ -33,24 +33,24 @@ namespace DomainBellaNS.API.ExternalService
 
       public DomainRefCollection<DomainBellaNS.ActiveBundle> ExternalCall1(string url)
       {
-         var t = createChannel();
-         using (t as IDisposable)
+         var channel = createChannel();
+         using (channel as IDisposable)
          {
             // The count goes up before the remote call, so failed calls are counted too, under the
             // "async" label even though the call blocks.
             Counters.OutgoingMessages.WithLabels("async").Inc();
-            return t.ExternalCall1(url).ToDomainObject();
+            return channel.ExternalCall1(url).ToDomainObject();
          }
       }
       
       public DomainRefCollection<DomainBellaNS.BundleWithPrice> ExternalCall2(string url, DomainValueCollection<int> body)
       {
-         var t = createChannel();
-         using (t as IDisposable)
+         var channel = createChannel();
+         using (channel as IDisposable)
          {
             Counters.OutgoingMessages.WithLabels("async").Inc();
             // body must not be null. It is converted to an int array for the wire.
-            return t.ExternalCall2(url, body.ToWsObject()).ToDomainObject();
+            return channel.ExternalCall2(url, body.ToWsObject()).ToDomainObject();
          }
       }
    }
